@@ -39,7 +39,7 @@ public void FixedUpdate () {
 
 public void los () {
 // The int Random.Range excludes xMax, so x runs from xMin to xMax-1. Values with no branch spawn
-// nothing. With xMin 1 and xMax 20, x is 1 to 19, and 9 of 19 ticks stay empty. Lowering xMax
+// nothing. With xMin 1 and xMax 20, x is 1 to 19, and 8 of 19 ticks stay empty. Lowering xMax
 // therefore raises the spawn rate.
 x = Random.Range(xMin, xMax);
 if(x==1)Instantiate(prefab1,transform.position,Quaternion.identity);
@@ -52,6 +52,7 @@ if(x==7)Instantiate(prefab7,transform.position,Quaternion.identity);
 if(x==8)Instantiate(prefab8,transform.position,Quaternion.identity);
 if(x==9)Instantiate(prefab9,transform.position,Quaternion.identity);
 if(x==10)Instantiate(prefab10,transform.position,Quaternion.identity);
+if(x==11)Instantiate(prefab11,transform.position,Quaternion.identity);
 
 }
 }
