@@ -161,14 +161,15 @@ public static class Player {
 		scene.Remove(g);
 		foreach (var child in g.transform.children) Remove(child.gameObject);
 	}
+	static void Call(MonoBehaviour b, string message, params object[] args) => b.GetType().GetMethod(message)?.Invoke(b, args);
 	public static void Send(GameObject g, string message, params object[] args) {
-		foreach (var b in g.components.OfType<MonoBehaviour>().ToList()) b.GetType().GetMethod(message)?.Invoke(b, args);
+		foreach (var b in g.components.OfType<MonoBehaviour>().ToList()) Call(b, message, args);
 	}
 
 	public static void Frame() {
 		Time.time += Time.deltaTime;
 		var live = scene.ToArray();
-		foreach (var b in live.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(started.Add).ToList()) b.GetType().GetMethod("Start")?.Invoke(b, null);
+		foreach (var b in live.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(started.Add).ToList()) Call(b, "Start");
 		foreach (var g in live) Send(g, "FixedUpdate");
 		var was = touching;
 		touching = new HashSet<(Collider2D, Collider2D)>();
