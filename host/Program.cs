@@ -48,11 +48,7 @@ public static class Program {
 		return g;
 	}
 
-	static GameObject Bar(string name, float y, MonoBehaviour bar) {
-		var g = Go(name, -3, y, new AudioSource(), bar);
-		g.transform.localScale = new Vector3(3, 1, 1);
-		return g;
-	}
+	static void Bar(string name, float y, MonoBehaviour bar) => Go(name, -3, y, new AudioSource(), bar).transform.localScale = new Vector3(3, 1, 1);
 
 	static void Build(int level) {
 		if (level == 0) {

@@ -178,9 +178,9 @@ public static class Player {
 			for (int j = i + 1; j < cs.Count; j++) {
 				Vector3 p = cs[i].transform.position, q = cs[j].transform.position;
 				if (System.Math.Abs(p.x - q.x) * 2 >= cs[i].size.x + cs[j].size.x || System.Math.Abs(p.y - q.y) * 2 >= cs[i].size.y + cs[j].size.y) continue;
-				touching.Add((cs[i], cs[j]));
+				bool first = touching.Add((cs[i], cs[j])) && !was.Contains((cs[i], cs[j]));
 				foreach (var (me, other) in new[] { (cs[i], cs[j]), (cs[j], cs[i]) }) {
-					if (!was.Contains((cs[i], cs[j]))) Send(me.gameObject, "OnTriggerEnter2D", other);
+					if (first) Send(me.gameObject, "OnTriggerEnter2D", other);
 					Send(me.gameObject, "OnTriggerStay2D", other);
 				}
 			}
