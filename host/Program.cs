@@ -64,7 +64,7 @@ public static class Program {
 			var player = Go("player", 5, -5, new Collider2D { size = new Vector2(0.5f, 0.5f) }, new control {
 				xMin = 1, xMax = 9, yMin = -6, yMax = 2, speed = 5, prefab = new GameObject("sparks"), prefab1 = new GameObject("explosion"),
 				leftTexture = touch[0], rightTexture = touch[1], upTexture = touch[2], downTexture = touch[3] });
-			Bar("fuel", 4, new a { frameRate = 1.2f, frameRate2 = 5, otherClip = new AudioClip { name = "fuel" } });
+			Bar("fuel", 4, new fuelGauge { frameRate = 1.2f, frameRate2 = 5, otherClip = new AudioClip { name = "fuel" } });
 			Bar("damage", 3, new damageBar { otherClip = new AudioClip { name = "repair" } });
 			var panel = new GameObject("panel");
 			var exit = new GameObject("exit", new SpriteRenderer(), new switchKeys2());

@@ -98,10 +98,10 @@ Destroy( gameObject );
 	
 /// <summary>
 /// Stay fires every physics step while overlapping. The next cooldown limits pickups and hits to
-/// one per frameRate. damageBar and a apply the effect through their static flags.
+/// one per frameRate. damageBar and fuelGauge apply the effect through their static flags.
 /// </summary>
 public void OnTriggerStay2D(Collider2D hit) {
-if( hit.gameObject.tag =="Kanister" &&  next < Time.time ){ a.kanister=true; next = Time.time+frameRate; }
+if( hit.gameObject.tag =="Kanister" &&  next < Time.time ){ fuelGauge.kanister=true; next = Time.time+frameRate; }
 if( hit.gameObject.tag =="Enemy" &&  next < Time.time ){ damageBar.enemy=true;
 Instantiate(prefab,transform.position,Quaternion.identity);
 next = Time.time+frameRate; }

@@ -66,7 +66,7 @@ public class Jobs {
 		var gen = Find("generator").GetComponent<generator>();
 		gen.xMin = gen.xMax = 0;
 		Do("wait 100");
-		Find("fuel").GetComponent<a>().frameRate = 1000;
+		Find("fuel").GetComponent<fuelGauge>().frameRate = 1000;
 		// The generator drops prefab k once onto the car below it; then its pass is waited out.
 		void Drop(int k, string bar, double scale) {
 			gen.x = 0;

@@ -2,7 +2,7 @@ using UnityEngine;
 
 
 [System.Serializable]
-public class a : MonoBehaviour {
+public class fuelGauge : MonoBehaviour {
 	private float next = 0;
 	/// <summary>
 	/// Seconds per fuel unit. While above 1 it drops by 0.1 every frameRate2 seconds, so fuel
