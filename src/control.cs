@@ -43,25 +43,25 @@ Destroy( gameObject );
 	if (Input.GetKey("up")){
 	transform.Translate(0,Time.deltaTime*speed,0);
 		// Clamps to yMax after moving. Top and bottom edges cause no damage.
-		if( transform.position.y > yMax ){ var c1 = yMax; Vector3 o1 = transform.position; o1.y = c1; transform.position = o1 ;}
+		if( transform.position.y > yMax ){ Vector3 position = transform.position; position.y = yMax; transform.position = position;}
 	}
 
 	if (Input.GetKey("down")){
 	transform.Translate(0,-Time.deltaTime*speed,0);
-		if( transform.position.y < yMin ){ var c2 = yMin; Vector3 o2 = transform.position; o2.y = c2; transform.position = o2 ;}
+		if( transform.position.y < yMin ){ Vector3 position = transform.position; position.y = yMin; transform.position = position;}
 	}
 
 	if (Input.GetKey("left")){
 	transform.Translate(-Time.deltaTime*speed,0,0);
 		// Pushing past a side edge clamps x and spawns prefab every frame. Damage is flagged at
 		// most once per frameRate.
-		if( transform.position.x < xMin  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } var c3 = xMin; Vector3 o3 = transform.position; o3.x = c3; transform.position = o3 ;
+		if( transform.position.x < xMin  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } Vector3 position = transform.position; position.x = xMin; transform.position = position;
 		Instantiate(prefab,transform.position,Quaternion.identity);}
 	}
 	
 	if (Input.GetKey("right")){
 	transform.Translate(Time.deltaTime*speed,0,0);
-		if( transform.position.x > xMax  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } var c4 = xMax; Vector3 o4 = transform.position; o4.x = c4; transform.position = o4 ;
+		if( transform.position.x > xMax  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } Vector3 position = transform.position; position.x = xMax; transform.position = position;
 		Instantiate(prefab,transform.position,Quaternion.identity);}
 		}
 	
@@ -71,26 +71,26 @@ Destroy( gameObject );
 		for (i = 0; i < Input.touchCount; ++i) {
 		if( leftTexture.HitTest( Input.GetTouch(i).position ) ){ 
 		transform.Translate(-Time.deltaTime*speed,0,0);
-		if( transform.position.x < xMin  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } var c3 = xMin; Vector3 o3 = transform.position; o3.x = c3; transform.position = o3 ;
+		if( transform.position.x < xMin  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } Vector3 position = transform.position; position.x = xMin; transform.position = position;
 		Instantiate(prefab,transform.position,Quaternion.identity);}
 	
 		}
 		
 		if( rightTexture.HitTest( Input.GetTouch(i).position ) ){ 
 		transform.Translate(Time.deltaTime*speed,0,0);
-		if( transform.position.x > xMax  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } var c4 = xMax; Vector3 o4 = transform.position; o4.x = c4; transform.position = o4 ;
+		if( transform.position.x > xMax  ){ if(next < Time.time){next = Time.time+frameRate;damageBar.enemy=true; } Vector3 position = transform.position; position.x = xMax; transform.position = position;
 		Instantiate(prefab,transform.position,Quaternion.identity);}
 		}
 	
 		
 		if( upTexture.HitTest( Input.GetTouch(i).position ) ){ 
 		transform.Translate(0,Time.deltaTime*speed,0);	
-		if( transform.position.y > yMax ){ var c5 = yMax; Vector3 o5 = transform.position; o5.y = c5; transform.position = o5 ;}
+		if( transform.position.y > yMax ){ Vector3 position = transform.position; position.y = yMax; transform.position = position;}
 		}
 		
 		if( downTexture.HitTest( Input.GetTouch(i).position ) ){ 
 		transform.Translate(0,-Time.deltaTime*speed,0);
-			if( transform.position.y < yMin ){ var c6 = yMin; Vector3 o6 = transform.position; o6.y = c6; transform.position = o6 ;}
+			if( transform.position.y < yMin ){ Vector3 position = transform.position; position.y = yMin; transform.position = position;}
 			}
 		}
 

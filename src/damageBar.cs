@@ -18,7 +18,7 @@ public void Start () {
 
 public void FixedUpdate () {
 if( enemy == true ){ damage --;
-	var c = transform.localScale.x - 0.1f; Vector3 o = transform.localScale ; o.x = c; transform.localScale = o;
+	Vector3 scale = transform.localScale; scale.x -= 0.1f; transform.localScale = scale;
 	transform.Translate(-0.0575f,0,0);
 	
 		enemy = false; }
@@ -29,7 +29,7 @@ if(damage <= 0) control.dead = true;
 if( repair == true ){ if(damage < 30){ damage ++;
 		GetComponent<AudioSource>().clip = otherClip;
 		GetComponent<AudioSource>().Play();
-var co = transform.localScale.x + 0.1f; Vector3 oo = transform.localScale ; oo.x = co; transform.localScale = oo;
+Vector3 scale = transform.localScale; scale.x += 0.1f; transform.localScale = scale;
 		transform.Translate(0.0575f,0,0);
 	}
 			repair = false;

@@ -25,14 +25,13 @@ public void Start () {
 	}
 
 public void FixedUpdate () {
-	bool key = true;
 	
 	if( frameRate > 1 && next2 < Time.time ){frameRate-=0.1f;
 	next2 =   frameRate2 + Time.time;
 	}
 	
 	// Fuel stops draining once dead. The bar shrinks by one step per unit.
-	if( next < Time.time && control.dead != key){ next = Time.time+frameRate;fuel--;fuelBar(); }
+	if( next < Time.time && !control.dead){ next = Time.time+frameRate;fuel--;fuelBar(); }
 	if(fuel <= 0) control.dead = true;
 	
 	
@@ -41,7 +40,7 @@ public void FixedUpdate () {
 	if( kanister == true ){ if(fuel < 30 ){ fuel ++;
 	GetComponent<AudioSource>().clip = otherClip;
 		GetComponent<AudioSource>().Play();
-	var co = transform.localScale.x + 0.1f; Vector3 oo = transform.localScale ; oo.x = co; transform.localScale = oo;
+	Vector3 scale = transform.localScale; scale.x += 0.1f; transform.localScale = scale;
 	transform.Translate(0.0575f,0,0);
 	}
 	kanister = false;
@@ -50,7 +49,7 @@ public void FixedUpdate () {
 
 
 public void fuelBar () {
-var c = transform.localScale.x - 0.1f; Vector3 o = transform.localScale ; o.x = c; transform.localScale = o;
+Vector3 scale = transform.localScale; scale.x -= 0.1f; transform.localScale = scale;
 	transform.Translate(-0.0575f,0,0);
 	}
 }

@@ -29,11 +29,10 @@ GetComponent<GUIText>().fontSize = (int)(GetComponent<GUIText>().fontSize * xMax
 	}
 
 public void FixedUpdate () {
-	bool key = true;
 
 	// Adds one point per frameRate seconds while alive. At 1 second, 1000 points take about 17
 	// minutes.
-	if(next < Time.time && control.dead != key){ c++;
+	if(next < Time.time && !control.dead){ c++;
 	// c grows in whole steps of 1, so each exact match spawns its achievement once per run.
 	if(c == 1000)Instantiate(prefabAchie1,transform.position,Quaternion.identity);
 	if(c == 2000)Instantiate(prefabAchie2,transform.position,Quaternion.identity);
