@@ -3,7 +3,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class bestScore : MonoBehaviour {
-	private float x = 0; 
+	private float best = 0; 
 	public float xMax;
 	
 	public void Start () {
@@ -11,11 +11,11 @@ public class bestScore : MonoBehaviour {
 		// Scale factor against a 320-pixel-wide screen. At 640 pixels the font size doubles.
 		xMax = Screen.width; 
 	xMax = xMax / 320f; 
-		if( PlayerPrefs.HasKey("x") ) x = PlayerPrefs.GetFloat("x");
+		if( PlayerPrefs.HasKey("x") ) best = PlayerPrefs.GetFloat("x");
 	
 	GetComponent<GUIText>().fontSize = (int)(GetComponent<GUIText>().fontSize * xMax);
 		}
 
 public void OnGUI(){
-GetComponent<GUIText>().text= "best score : "+ x ;}
+GetComponent<GUIText>().text= "best score : "+ best ;}
 }

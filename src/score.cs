@@ -7,8 +7,8 @@ public class score : MonoBehaviour {
 	public float rekord;
 	private float next = 0;
 	public float frameRate= 1;
-	private float x = 0; 
-	private int y = 0; 
+	private float best = 0; 
+	private int bestInt = 0; 
 	public float xMax;
 	public GameObject prefabAchie1;
 	public GameObject prefabAchie2;
@@ -22,8 +22,8 @@ public void Start () {
 	xMax = xMax / 320f; 
 	next =  Time.time+frameRate;
 	c = 0f;
-	if( PlayerPrefs.HasKey("x") ){ x = PlayerPrefs.GetFloat("x"); rekord = x; }
-	if( PlayerPrefs.HasKey("y") ) y = PlayerPrefs.GetInt("y");
+	if( PlayerPrefs.HasKey("x") ){ best = PlayerPrefs.GetFloat("x"); rekord = best; }
+	if( PlayerPrefs.HasKey("y") ) bestInt = PlayerPrefs.GetInt("y");
 GetComponent<GUIText>().fontSize = (int)(GetComponent<GUIText>().fontSize * xMax);
 		
 	}
@@ -45,7 +45,7 @@ public void FixedUpdate () {
 	// While c beats the value read at start, this writes on every physics step after death. Key x
 	// is what choosePlay and bestScore read. Key y holds an int copy.
 	if( c > rekord && control.dead ) PlayerPrefs.SetFloat("x",c);
-	if( c > y && control.dead ) PlayerPrefs.SetInt("y",(int)c);
+	if( c > bestInt && control.dead ) PlayerPrefs.SetInt("y",(int)c);
 }
 
 public void OnGUI(){
